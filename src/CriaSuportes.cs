@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using UnityEngine;
+using Assets.Scripts;
 
 /// <summary>
 /// Spawns platforms on the lanes given by pivots and scrolls them left each physics step, keeping
