@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+using Player;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Starts the host on fresh prefs with a fixed seed and keeps what it prints.
+/// </summary>
+static class Partida {
+	public static StringWriter saida;
+
+	public static void Inicia(bool aceitaPolitica = true){
+		PlayerPrefs.DeleteAll();
+		UnityEngine.Random.seed = 7;
+		AudioListener.volume = 1f;
+		Console.SetOut(saida = new StringWriter());
+		Host.Inicia();
+		if(aceitaPolitica){
+			Comandos("click BotaoAceitar");
+		}
+	}
+
+	public static void Comandos(params string[] linhas){
+		foreach(string linha in linhas){
+			Assert.True(Host.Comando(linha), linha);
+		}
+	}
+
+	public static bool Ativo(string nome){
+		return GameObject.Find(nome) != null;
+	}
+}
