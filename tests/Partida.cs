@@ -27,6 +27,13 @@ static class Partida {
 		}
 	}
 
+	/// <summary>
+	/// Registers a profile through the registration box, into the first free slot.
+	/// </summary>
+	public static void Cadastra(string nome, string avatar, string bandeira){
+		Comandos("click BotaoNovo", "wait 2", "type " + nome, "click " + avatar, "wait 1.2", "click " + bandeira, "wait 1.2");
+	}
+
 	public static bool Ativo(string nome){
 		return GameObject.Find(nome) != null;
 	}
