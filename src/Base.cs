@@ -54,10 +54,11 @@ public class Base : MonoBehaviour {
 		var equiv = false;
 		var equivalencias = new string[]{"C","K","O","S","V","W","X","Z"};
 		
-		// Above difficulty 1, these letters count as correct whatever letter is on the panel.
+		// Above difficulty 1, these letters look alike in both cases, so the panel's letter in the
+		// other case also counts.
 		if(Sessao.dificuldades[SessaoJogo.idPlanetaSessao] > 1){
 			for (int i = 0; i < equivalencias.Length; i++) {
-				if (equivalencias[i].ToUpper().Equals(letra.ToUpper()))
+				if (equivalencias[i].ToUpper().Equals(letra.ToUpper()) && letra.ToUpper().Equals(SessaoJogo.LETRA_PAINEL.ToUpper()))
 					equiv = true;
 			}
 		}

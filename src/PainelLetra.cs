@@ -216,7 +216,7 @@ public class PainelLetra : MonoBehaviour {
         // Copied from the text so the help letter matches what the panel shows exactly.
         SessaoJogo.LETRA_PAINEL = GetComponent<TextMesh>().text;
 		GameObject.Find("PainelLetra").GetComponent<Animator>().SetBool("GatilhoPainel",false);
-		tempoAux = 0f;
+		tempoAux = Time.time;
 		SessaoJogo.isAjuda = false;
 	} 
 	
@@ -249,7 +249,7 @@ public class PainelLetra : MonoBehaviour {
 	
 	private void Update(){
 		// Raises help once lancamentoAjuda seconds pass with no new letter; Wait sets tempoAux to
-		// 0, which starts a new interval.
+		// the current time, which starts a new interval.
 		float distance = Time.time - lancamentoAjuda;
         if (distance > tempoAux)
         {
