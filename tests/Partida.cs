@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using Assets.Scripts;
 using Player;
 using UnityEngine;
 using Xunit;
@@ -32,6 +34,37 @@ static class Partida {
 	/// </summary>
 	public static void Cadastra(string nome, string avatar, string bandeira){
 		Comandos("click BotaoNovo", "wait 2", "type " + nome, "click " + avatar, "wait 1.2", "click " + bandeira, "wait 1.2");
+	}
+
+	/// <summary>
+	/// Writes profile 1 with these per-world values, dated so many days ago, and picks it.
+	/// </summary>
+	public static void Perfil(string pontos, string estados, string dificuldades, params int[] diasAtras){
+		string datas = string.Concat(diasAtras.Select(d => DateTime.Today.AddDays(-d).ToString("yyyyMMdd")));
+		Jogador.CriarJogador(1, "Ana", "Avatar4", 0, 0, 0, pontos, estados, dificuldades, new string('_', 26), new string('_', 26), datas, "pt");
+		Host.Inicia();
+		Comandos("click Slot1");
+	}
+
+	/// <summary>
+	/// Waits for a falling letter that escolha takes, given its name and the panel's letter, and
+	/// drags it onto alvo.
+	/// </summary>
+	public static Letra Pega(Func<string, string, bool> escolha, string alvo = "BaseCollider"){
+		for(int i = 0; i < 400; i++){
+			Letra letra = Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Letra>()).FirstOrDefault(l => l != null && l.nome != null && escolha(l.nome, SessaoJogo.LETRA_PAINEL));
+			if(letra != null){
+				Comandos("drag letra:" + letra.nome + " " + alvo, "wait 0.5");
+				return letra;
+			}
+			Comandos("wait 0.2");
+		}
+		Assert.Fail("no letter to take");
+		return null;
+	}
+
+	public static T Script<T>(string nome) where T : class {
+		return GameObject.Find(nome).GetComponent<T>();
 	}
 
 	public static bool Ativo(string nome){
