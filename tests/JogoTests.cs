@@ -30,7 +30,7 @@ public class JogoTests {
 	}
 
 	[Fact]
-	public void PlataformasNasceemAndamPelaLinhaESaemDepoisDeX40(){
+	public void PlataformasNascemAndamPelaLinhaESaemDepoisDeX40(){
 		Partida.Inicia();
 		Partida.Perfil("00000", "00000", "00000", 0, 0, 0, 0, 0);
 		Partida.Comandos("click PlanetaLava", "wait 3");
