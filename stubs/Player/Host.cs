@@ -87,7 +87,7 @@ namespace Player {
 		/// An active object by name; "letra:A" is a letter showing A.
 		/// </summary>
 		static GameObject Procura(string nome){
-			GameObject achado = !nome.StartsWith("letra:") ? GameObject.Find(nome) : Engine.objects.Find(o => o.name == "letra" && o.activeInHierarchy && o.GetComponent<SpriteRenderer>().sprite != null && o.GetComponent<SpriteRenderer>().sprite.name == nome.Substring(6));
+			GameObject achado = !nome.StartsWith("letra:") ? GameObject.Find(nome) : Engine.objects.Find(o => o.name == "letra" && o.activeInHierarchy && o.GetComponent<SpriteRenderer>().sprite?.name == nome.Substring(6));
 			if(achado == null){
 				Console.WriteLine("nada ativo com o nome " + nome);
 			}
