@@ -64,6 +64,8 @@ public class Base : MonoBehaviour {
 		}
 		
 		if(letra.Equals(SessaoJogo.LETRA_PAINEL) || equiv){
+			// A look-alike in the other case counts as the panel's letter.
+			letra = SessaoJogo.LETRA_PAINEL;
 			acertou = Instantiate(prefabAcertou) as GameObject;
 			acertou.transform.position = pivot.transform.position;
 			acertou.SetActive(true);

@@ -71,8 +71,8 @@ public class CriaSuportes : MonoBehaviour
 	/// loop would never end.
 	/// </summary>
 	public int GetLinha(){
-        // Starts equal to the initial lastLinha of 1 so the loop always draws at least once.
-        int linha = 1;
+        // Starts equal to lastLinha so the loop always draws at least once.
+        int linha = lastLinha;
         while (linha == lastLinha)
         {
             linha = UnityEngine.Random.Range(0, pivots.Length);

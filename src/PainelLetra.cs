@@ -95,9 +95,8 @@ public class PainelLetra : MonoBehaviour {
                     if (letraRepetidas[i].Equals(letra))
                     {
                         aux++;
-                        break;
                     }
-                    else if (aux >= 1)
+                    if (aux > 1)
                     {
                         DesenhaLetra();
                         return;
@@ -152,9 +151,8 @@ public class PainelLetra : MonoBehaviour {
                     if (tiposRepetidos[i].Equals("" + tipoLetra))
                     {
                         aux++;
-                        break;
                     }
-                    else if (aux >= 1)
+                    if (aux > 1)
                     {
                         DesenhaLetra();
                         return;

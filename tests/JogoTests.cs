@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts;
 using UnityEngine;
@@ -40,10 +41,19 @@ public class JogoTests {
 		Partida.Comandos("wait 1");
 		float[] velocidades = {0.053f, 0.07f, 0.093f};
 		Assert.Equal(x - velocidades[(int)Math.Round((40 - y) / 12)] * 50, primeira.transform.position.x, 1);
-		Partida.Comandos("wait 20");
+		List<GameObject> vistas = Plataformas().ToList();
+		for(int i = 0; i < 100; i++){
+			Partida.Comandos("wait 0.2");
+			vistas.AddRange(Plataformas().Except(vistas));
+		}
 		Assert.False(primeira);
 		Assert.InRange(Plataformas().Length, 5, 20);
 		Assert.All(Plataformas(), p => Assert.True(p.transform.position.x >= 40));
+		// A lane never comes twice running, and the outer lanes can follow each other.
+		int[] linhas = vistas.Select(p => (int)Math.Round((40 - p.transform.position.y) / 12)).ToArray();
+		int[] seguintes = Enumerable.Range(1, linhas.Length - 1).ToArray();
+		Assert.All(seguintes, i => Assert.NotEqual(linhas[i - 1], linhas[i]));
+		Assert.Contains(seguintes, i => linhas[i - 1] != 1 && linhas[i] != 1);
 	}
 
 	[Fact]
@@ -167,5 +177,30 @@ public class JogoTests {
 		Partida.Pega((letra, alvo) => letra != alvo && letra.ToUpper() == alvo.ToUpper());
 		Assert.Equal(2, Vidas());
 		Assert.Equal(acertos + 1, baseLetras.qtdAcertos);
+
+		// Rescued by look-alikes, the letter is kept as the panel showed it.
+		PainelLetra painel = Partida.Script<PainelLetra>("PainelLetra");
+		while(!SessaoJogo.isFim && painel.letrasResgatadas[0][2] == string.Empty){
+			Partida.Pega((letra, alvo) => alvo == "C" ? letra == "c" : letra == alvo);
+		}
+		Assert.Equal("C", painel.letrasResgatadas[0][2]);
+	}
+
+	[Fact]
+	public void NoDificilOPainelNaoRepeteLetraNemCaixaLogoDeSaida(){
+		// With seed 3 an unchecked case comes twice, with seed 7 an unchecked letter comes back.
+		foreach(int semente in new[]{3, 7}){
+			Partida.Inicia();
+			UnityEngine.Random.seed = semente;
+			Partida.Perfil("00000", "00000", "22222", 0, 0, 0, 0, 0);
+			Partida.Comandos("click PlanetaLava", "wait 1");
+			string[] letras = new string[3];
+			for(int i = 0; i < 3; i++){
+				letras[i] = SessaoJogo.LETRA_PAINEL;
+				Partida.Pega((letra, alvo) => letra == alvo);
+			}
+			Assert.Equal(3, letras.Distinct().Count());
+			Assert.NotEqual(Auxiliar.hasUpperCase(letras[0]), Auxiliar.hasUpperCase(letras[1]));
+		}
 	}
 }
