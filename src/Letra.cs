@@ -40,7 +40,7 @@ public class Letra : MonoBehaviour {
 		// Depth 20 sets how far in front of the game camera the dragged letter sits.
 		pos = cameraJogo.ScreenToWorldPoint(new Vector3(fingerPos.x, fingerPos.y, 20.0f));
 		
-		if(!isClicado){
+		if(!isClicado && !isVoltando){
 			this.gameObject.transform.position = fundoLetra.transform.position;
 		}
 		

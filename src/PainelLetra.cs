@@ -190,9 +190,8 @@ public class PainelLetra : MonoBehaviour {
 		}
 		
 		int verificaUltima = 0;
-		// letrasResgatadas.Length is 2, so only the first two slots of the row are counted as
-		// empty.
-		for(int i = 0 ; i < letrasResgatadas.Length ; i++){
+		// Only the world's letters are counted; a five-letter world leaves the row's last slot empty.
+		for(int i = 0 ; i < SessaoJogo.GetLetras(SessaoJogo.idPlanetaSessao).Length ; i++){
 			if(letrasResgatadas[tipoLetra][i].Equals(string.Empty)){
 				verificaUltima++;
 			}

@@ -72,6 +72,7 @@ public class JogoTests {
 		Assert.Equal(2, Vidas());
 
 		Letra solta = Partida.Pega((letra, alvo) => true, "PainelLetra");
+		Partida.Comandos("wait 1");
 		Assert.True(solta);
 		Assert.Equal(solta.fundoLetra.transform.position.x, solta.transform.position.x, 1);
 		Assert.Equal(2, Vidas());
