@@ -14,6 +14,13 @@ public class JogoTests {
 		return Engine.objects.Where(o => o.name == "suporte(Clone)").ToArray();
 	}
 
+	/// <summary>
+	/// A platform's lane, from its height: lane 0 at y 40, each next one 12 lower.
+	/// </summary>
+	static int Linha(GameObject plataforma){
+		return (int)Math.Round((40 - plataforma.transform.position.y) / 12);
+	}
+
 	[Fact]
 	public void EntrarNoMundoMostraCenarioLetraEVidasEDataDeHoje(){
 		Partida.Inicia();
@@ -37,10 +44,9 @@ public class JogoTests {
 		Partida.Comandos("click PlanetaLava", "wait 3");
 		GameObject primeira = Plataformas()[0];
 		float x = primeira.transform.position.x;
-		float y = primeira.transform.position.y;
 		Partida.Comandos("wait 1");
 		float[] velocidades = {0.053f, 0.07f, 0.093f};
-		Assert.Equal(x - velocidades[(int)Math.Round((40 - y) / 12)] * 50, primeira.transform.position.x, 1);
+		Assert.Equal(x - velocidades[Linha(primeira)] * 50, primeira.transform.position.x, 1);
 		List<GameObject> vistas = Plataformas().ToList();
 		for(int i = 0; i < 100; i++){
 			Partida.Comandos("wait 0.2");
@@ -50,7 +56,7 @@ public class JogoTests {
 		Assert.InRange(Plataformas().Length, 5, 20);
 		Assert.All(Plataformas(), p => Assert.True(p.transform.position.x >= 40));
 		// A lane never comes twice running, and the outer lanes can follow each other.
-		int[] linhas = vistas.Select(p => (int)Math.Round((40 - p.transform.position.y) / 12)).ToArray();
+		int[] linhas = vistas.Select(Linha).ToArray();
 		int[] seguintes = Enumerable.Range(1, linhas.Length - 1).ToArray();
 		Assert.All(seguintes, i => Assert.NotEqual(linhas[i - 1], linhas[i]));
 		Assert.Contains(seguintes, i => linhas[i - 1] != 1 && linhas[i] != 1);
