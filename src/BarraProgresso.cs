@@ -39,7 +39,7 @@ public class BarraProgresso : MonoBehaviour {
 
 	void PosBarra(){
 		if(Sessao.dificuldades[SessaoJogo.idPlanetaSessao] < 2){
-			barraDaVez.transform.position = new Vector3 (pivot.transform.position.x, pivot.transform.position.y, pivot.transform.position.z);
+			barraDaVez.transform.position = pivot.transform.position;
 			barraDaVez.transform.parent = pivot.transform;
 		}
 	}

@@ -185,12 +185,9 @@ public class Cadastrar : MonoBehaviour {
 	/// Returns the idBotao of the first free slot in array order, not its array index.
 	/// </summary>
 	public int VerificaSlotLivre(){
-		int id = -1;
-		
 		for (int i = 0; i < botoesSlot.Length; i++) {
 			if(botoesSlot[i].GetComponent<BotaoController>().getSlotLivre()){
-				id = botoesSlot [i].GetComponent<BotaoController> ().idBotao;
-				return id;
+				return botoesSlot [i].GetComponent<BotaoController> ().idBotao;
 			}
 		}
 		

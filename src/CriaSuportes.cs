@@ -83,9 +83,7 @@ public class CriaSuportes : MonoBehaviour
 	
 	private IEnumerator CriaSuporte(float tempo, int linha){
 		yield return new WaitForSeconds(tempo);
-		GameObject pivotLinha = null;
-		
-		pivotLinha = pivots[linha];
+		GameObject pivotLinha = pivots[linha];
 		GameObject suporte = Instantiate(GetPrefab(linha)) as GameObject;
 		suporte.transform.position = pivotLinha.transform.position;
 		
@@ -128,8 +126,7 @@ public class CriaSuportes : MonoBehaviour
 	public void MovSuporte(){
 		for(int i = 0 ; i < suportes.Length ; i++){
 			if(suportes[i] != null){
-                SuporteObj suporte = new SuporteObj();
-				suporte = suportes[i];
+                SuporteObj suporte = suportes[i];
 				// Only positions at or beyond x 40 keep moving; anything left of 40 is destroyed
 				// and its slot freed.
 				if(ElementoPercurso(suporte.getGameObject()) < 0){

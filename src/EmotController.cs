@@ -24,7 +24,7 @@ public class EmotController : MonoBehaviour {
 			// A world with one point missed for more than a day drops to state 0 half the time,
 			// unless already at 2.
 			if(Sessao.pontos[i] == Planeta.GET_UM_PONTO && diferenca > 1 && Sessao.estados[i] != 2){
-				int rand = Convert.ToInt32(UnityEngine.Random.Range(0,2));
+				int rand = UnityEngine.Random.Range(0,2);
 				if(rand > 0){
 					Sessao.SetEstadoPlaneta(i, 0);
 					planetas[i].GetComponent<PlanetasController>().defineEstadoPlaneta(0, diferenca);

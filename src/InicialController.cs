@@ -161,12 +161,9 @@ public class InicialController : MonoBehaviour {
 	}
 	
 	public int VerificaSlotLivre(){
-		int id = -1;
-		
 		for (int i = 0; i < botoesSlot.Length; i++) {
 			if(botoesSlot[i].GetComponent<BotaoController>().getSlotLivre()){
-				id = botoesSlot [i].GetComponent<BotaoController> ().idBotao;
-				return id;
+				return botoesSlot [i].GetComponent<BotaoController> ().idBotao;
 			}
 		}
 		

@@ -36,7 +36,7 @@ public class Letra : MonoBehaviour {
 	}
 	
 	private void FixedUpdate(){
-		fingerPos = (Vector2)Input.mousePosition;
+		fingerPos = Input.mousePosition;
 		// Depth 20 sets how far in front of the game camera the dragged letter sits.
 		pos = cameraJogo.ScreenToWorldPoint(new Vector3(fingerPos.x, fingerPos.y, 20.0f));
 		
@@ -127,13 +127,12 @@ public class Letra : MonoBehaviour {
 	/// Falls back to index 0 when the letter is not in the alphabet.
 	/// </summary>
 	private int RecuperaIdLetra(string letra){
-		int posAlfabeto = 0;
 		for(int i = 0 ; i < Auxiliar.ALFABETO.Length ; i++){
 			if(letra.ToUpper().Equals(Auxiliar.ALFABETO[i].ToUpper())){
 				return i;
 			}
 		}
-		return posAlfabeto;
+		return 0;
 	}
 	
 	private IEnumerator RetornaLetra(float tempo){

@@ -60,8 +60,7 @@ public class PainelLetra : MonoBehaviour {
 		}
 		// Overrides the earlier random draw with a fresh one of 0 or 1.
 		if(Sessao.dificuldades[SessaoJogo.idPlanetaSessao] > Planeta.DIFICULDADE_MEDIO){
-			int sorteia = UnityEngine.Random.Range(0,2);
-			tipoLetra = sorteia;
+			tipoLetra = UnityEngine.Random.Range(0,2);
 		}
 		
 		if(tipoLetra == 0){

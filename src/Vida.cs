@@ -19,7 +19,7 @@ public class Vida : MonoBehaviour {
 
     public void defineAvatarBotao(string avatar)
     {
-		Caminho = foto_avatar.gameObject.GetComponent<SpriteRenderer>();
+		Caminho = foto_avatar.GetComponent<SpriteRenderer>();
         switch (avatar)
         {
 			case "Avatar1":

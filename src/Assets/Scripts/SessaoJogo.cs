@@ -47,7 +47,7 @@ namespace Assets.Scripts{
 		public static int GetPosLetra(int idPlaneta, String letra){
 			int posLetra = 0;
 			for(int i = 0; i < alfabeto[idPlaneta].Length ; i++){
-				if(alfabeto[idPlaneta][i].ToString().ToUpper().Equals(letra.ToUpper())){
+				if(alfabeto[idPlaneta][i].ToUpper().Equals(letra.ToUpper())){
 					posLetra = i;
 					break; 
 				}
