@@ -56,7 +56,7 @@ public class Base : MonoBehaviour {
 		
 		// Above difficulty 1, these letters look alike in both cases, so the panel's letter in the
 		// other case also counts.
-		if(Sessao.dificuldades[SessaoJogo.idPlanetaSessao] > 1){
+		if(Sessao.dificuldades[SessaoJogo.idPlanetaSessao] > Planeta.DIFICULDADE_MEDIO){
 			for (int i = 0; i < equivalencias.Length; i++) {
 				if (equivalencias[i].ToUpper().Equals(letra.ToUpper()) && letra.ToUpper().Equals(SessaoJogo.LETRA_PAINEL.ToUpper()))
 					equiv = true;
@@ -83,9 +83,9 @@ public class Base : MonoBehaviour {
 			if(letras_acertadas[scriptPainelLetra.GetComponent<PainelLetra>().tipoLetra][SessaoJogo.GetPosLetra(SessaoJogo.idPlanetaSessao,letra)] == 3){
 				scriptPainelLetra.GetComponent<PainelLetra>().letrasResgatadas[scriptPainelLetra.GetComponent<PainelLetra>().tipoLetra][SessaoJogo.GetPosLetra(SessaoJogo.idPlanetaSessao,letra)] = letra;
 				
-				if(scriptPainelLetra.GetComponent<PainelLetra>().tipoLetra == 0){
+				if(scriptPainelLetra.GetComponent<PainelLetra>().tipoLetra == Planeta.TIPO_MAIUSCULA){
 					Sessao.SetAlfaMaiusc(letra);
-				}else if(scriptPainelLetra.GetComponent<PainelLetra>().tipoLetra == 1){
+				}else if(scriptPainelLetra.GetComponent<PainelLetra>().tipoLetra == Planeta.TIPO_MINUSCULA){
 					Sessao.SetAlfaMinusc(letra);
 				}
 				

@@ -136,7 +136,7 @@ public class JogoController : MonoBehaviour {
 	private IEnumerator saidaDoPlaneta(float tempo){
 		// Leaving early marks the world with state 2 and zero points.
 		Sessao.SetEstadoPlaneta(SessaoJogo.idPlanetaSessao, 2);
-		Sessao.SetPontos(SessaoJogo.idPlanetaSessao, 0);
+		Sessao.SetPontos(SessaoJogo.idPlanetaSessao, Planeta.GET_NENHUM_PONTO);
 		
 		DateTime dt = DateTime.Now;
 		Sessao.SetData(SessaoJogo.idPlanetaSessao, dt);

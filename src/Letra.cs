@@ -101,23 +101,23 @@ public class Letra : MonoBehaviour {
 		string selectLetra = SessaoJogo.GetLetras(SessaoJogo.idPlanetaSessao)[idLetra];
 		if(Sessao.dificuldades[SessaoJogo.idPlanetaSessao] == Planeta.DIFICULDADE_FACIL){
 			this.gameObject.GetComponent<SpriteRenderer>().sprite = spLetrasMaiusculas[RecuperaIdLetra(selectLetra)];
-			tipo = 0;
+			tipo = Planeta.TIPO_MAIUSCULA;
 		}else if(Sessao.dificuldades[SessaoJogo.idPlanetaSessao] == Planeta.DIFICULDADE_MEDIO){
 			this.gameObject.GetComponent<SpriteRenderer>().sprite = spLetrasMinusculas[RecuperaIdLetra(selectLetra)];
-			tipo = 1;
+			tipo = Planeta.TIPO_MINUSCULA;
 		}else if(Sessao.dificuldades[SessaoJogo.idPlanetaSessao] > Planeta.DIFICULDADE_MEDIO){
 			int randonize = UnityEngine.Random.Range(0,2);
 			if(randonize == 0){
 				this.gameObject.GetComponent<SpriteRenderer>().sprite = spLetrasMaiusculas[RecuperaIdLetra(selectLetra)];
-				tipo = 0;
+				tipo = Planeta.TIPO_MAIUSCULA;
 			}else{
 				this.gameObject.GetComponent<SpriteRenderer>().sprite = spLetrasMinusculas[RecuperaIdLetra(selectLetra)];
-				tipo = 1;
+				tipo = Planeta.TIPO_MINUSCULA;
 			}
 		}
 		// Below easy difficulty no branch runs, so tipo keeps its last value while the name still
 		// follows it.
-		if(tipo == 0)
+		if(tipo == Planeta.TIPO_MAIUSCULA)
 			nome = selectLetra.ToUpper();
 		else
 			nome = selectLetra.ToLower();

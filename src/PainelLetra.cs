@@ -63,7 +63,7 @@ public class PainelLetra : MonoBehaviour {
 			tipoLetra = UnityEngine.Random.Range(0,2);
 		}
 		
-		if(tipoLetra == 0){
+		if(tipoLetra == Planeta.TIPO_MAIUSCULA){
 			letra = letra.ToUpper();
 		}else{
 			letra = letra.ToLower();
