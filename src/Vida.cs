@@ -15,30 +15,30 @@ public class Vida : MonoBehaviour {
 	public Sprite av6;
 	public GameObject foto_avatar;
 	
-	private SpriteRenderer Caminho;
+	private SpriteRenderer spriteFoto;
 
     public void defineAvatarBotao(string avatar)
     {
-		Caminho = foto_avatar.GetComponent<SpriteRenderer>();
+		spriteFoto = foto_avatar.GetComponent<SpriteRenderer>();
         switch (avatar)
         {
 			case "Avatar1":
-				Caminho.sprite = av1;
+				spriteFoto.sprite = av1;
 				break;
 			case "Avatar2":
-				Caminho.sprite = av2;
+				spriteFoto.sprite = av2;
 				break;
 			case "Avatar3":
-				Caminho.sprite = av3;
+				spriteFoto.sprite = av3;
 				break;
 			case "Avatar4":
-				Caminho.sprite = av4;
+				spriteFoto.sprite = av4;
 				break;
 			case "Avatar5":
-				Caminho.sprite = av5;
+				spriteFoto.sprite = av5;
 				break;
 			case "Avatar6":
-				Caminho.sprite = av6;
+				spriteFoto.sprite = av6;
 				break;
 			// An unknown name hides all avatar objects instead of setting a sprite.
 			default:
